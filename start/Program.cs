@@ -3,40 +3,41 @@
 // prints a status line each second.
 using UnityEngine;
 
-GameObject Make (string name, float x, float y, float z, string tag = "Untagged")
+GameObject Make (string name, float x = 0, float z = 0, string tag = "Untagged")
 {
 	var made = new GameObject (name) { tag = tag };
-	made.transform.position = new Vector3 (x, y, z);
+	made.transform.position = new Vector3 (x, 0, z);
 	return made;
 }
 AnimationClip Clip (string name) => new AnimationClip { name = name };
 bool Exists (string name) => GameObject.Find (name) != null;
+GameObject Animated (GameObject made)
+{
+	made.AddComponent<Animation> ();
+	return made;
+}
 
-Make ("GamePlay", 0, 0, 0).AddComponent<GamePlay> ();
-var player = Make ("Player", 0, 0, 0, "Player");
-Make ("PlayerSolider", 0, 0, 0).AddComponent<Animation> ();
-Make ("MaxHit", 0, 1.5f, 0);
-var wall = Make ("Wall", 0, 0, -3);
+Make ("GamePlay").AddComponent<GamePlay> ();
+var player = Make ("Player", 0, 0, "Player");
+Animated (Make ("PlayerSolider"));
+Make ("MaxHit", 0, 0).transform.position = new Vector3 (0, 1.5f, 0);
+var wall = Make ("Wall", 0, -3);
 
 // Prefabs: plain objects that the scripts clone.
-var explosion = Make ("Explosion", 0, -50, 0);
-var flame = Make ("Flame", 0, -50, 0);
-var enemyShot = Make ("EnemyShot", 0, -50, 0);
+var enemyShot = Make ("EnemyShot", 0, -50);
 enemyShot.AddComponent<Rigidbody> ();
-var bullet = Make ("Bullet", 0, -50, 0);
+var bullet = Make ("Bullet", 0, -50);
 bullet.AddComponent<Rigidbody> ();
 var hit = bullet.AddComponent<BulletTranslate> ();
-hit.prefabwater = Make ("Water", 0, -50, 0);
-hit.prefabconcrete = Make ("Concrete", 0, -50, 0);
+hit.prefabwater = Make ("Water", 0, -50);
+hit.prefabconcrete = Make ("Concrete", 0, -50);
 
-var audiance = Make ("Audiance", 10, 0, 30);
-audiance.AddComponent<Animation> ();
+var audiance = Animated (Make ("Audiance", 10, 30));
 var walk = audiance.AddComponent<Audiance1Movement> ();
 walk.Audiance = audiance;
-walk.Target = Make ("AudianceTarget", 10, 0, 10);
+walk.Target = Make ("AudianceTarget", 10, 10);
 
-var figure = Make ("Figure", 5, 0, 20);
-figure.AddComponent<Animation> ();
+var figure = Animated (Make ("Figure", 5, 20));
 figure.AddComponent<CapsuleCollider> ();
 var death = figure.AddComponent<AudianceDeath> ();
 death.model = figure.transform;
@@ -45,62 +46,57 @@ death.attackAnim = Clip ("attack");
 death.bullet = bullet;
 death.bulletPosition = figure;
 death.bulletSpeed = 50;
-death.flame = flame;
+death.flame = Make ("Flame", 0, -50);
 death.flamePos = figure.transform;
 death.Audiance = audiance;
 death.y = 1;
 
-var suicider = Make ("Suicider", 0, 0, 100);
-suicider.AddComponent<Animation> ();
+var suicider = Animated (Make ("Suicider", 0, 100));
 var run = suicider.AddComponent<AnimationSuicider> ();
 run.Suicider = suicider;
-run.target = Make ("SuiciderTarget", 0, 0, 5).transform;
+run.target = Make ("SuiciderTarget", 0, 5).transform;
 var blast = suicider.AddComponent<SuiciderExplosion> ();
-blast.ExplosionPrefab = explosion;
+blast.ExplosionPrefab = Make ("Explosion", 0, -50);
 blast.Suicider = suicider;
 blast.Audiance = audiance;
 blast.rend = suicider.AddComponent<Renderer> ();
 
-var soldier = Make ("Soldier", 0, 0, 20, "Enemy1");
-soldier.AddComponent<Animation> ();
+var soldier = Animated (Make ("Soldier", 0, 20, "Enemy1"));
 var ai = soldier.AddComponent<EnemyAI> ();
 ai.Player_Model = player.transform;
 ai.Enemy_Model = soldier.transform;
 ai.attackdistance = 30;
 ai.attackAnim = Clip ("attack");
 ai.Walking = Clip ("Walking");
-ai.flame = Make ("MuzzleFlame", 0, 1, 20);
+ai.flame = Make ("MuzzleFlame", 0, 20);
 ai.flamePos = soldier.transform;
 ai.sphere = enemyShot;
 
-var zombie = Make ("Zombie", 15, 0, 0);
-var zombieCode = zombie.AddComponent<CodeActivation> ();
-zombieCode.patrolScript = zombie.AddComponent<PatrolBehavior> ();
-zombieCode.AIscript = zombie.AddComponent<StaticEnemyAI> ();
-zombieCode.AIscript.enabled = false;
-zombieCode.enemy = zombie.transform;
-zombieCode.player = player.transform;
+var zombie = Make ("Zombie", 15).AddComponent<CodeActivation> ();
+zombie.patrolScript = zombie.gameObject.AddComponent<PatrolBehavior> ();
+zombie.AIscript = zombie.gameObject.AddComponent<StaticEnemyAI> ();
+zombie.AIscript.enabled = false;
+zombie.enemy = zombie.transform;
+zombie.player = player.transform;
 
-var marine = Make ("Marine", -10, 0, 30).AddComponent<ActivationCodeHitDownc> ();
+var marine = Make ("Marine", -10, 30).AddComponent<ActivationCodeHitDownc> ();
 marine.PatrolBehaviorVar = marine.gameObject.AddComponent<EnemyTranslate1> ();
 marine.TestingAI_stand_var = marine.gameObject.AddComponent<MarineTroopHitDownToRunc> ();
 
-var circler = Make ("Circler", 20, 0, 20);
-var circle = circler.AddComponent<RotateEnemy> ();
-circle.model = circler;
-circle.Anim_walk = Clip ("walk");
-circler.AddComponent<Animation> ();
-var turret = Make ("Turret", -40, 0, 50);
+var circler = Animated (Make ("Circler", 20, 20)).AddComponent<RotateEnemy> ();
+circler.model = circler.gameObject;
+circler.Anim_walk = Clip ("walk");
+var turret = Make ("Turret", -40, 50);
 turret.AddComponent<RotatetowardsTarget> ();
 
-var apache = Make ("Apache", 0, 0, 40).AddComponent<ApacheRotate> ();
-var rotor = Make ("BackWing", 0, 2, 36).AddComponent<BackWingScript> ();
-var flash = Make ("Flash", 0, 5, 0);
-var bulb = flash.AddComponent<Light> ();
-flash.AddComponent<Lighting> ().flashFlg = true;
-flash.GetComponent<Lighting> ().lighting = 0.1f;
-var bar = Make ("HealthBar", 0, 0, 0).AddComponent<AudanceHealthReduction> ();
-var camera = Make ("Main Camera", 0, 2, -5);
+var apache = Make ("Apache", 0, 40).AddComponent<ApacheRotate> ();
+var rotor = Make ("BackWing", 0, 36).AddComponent<BackWingScript> ();
+var bulb = Make ("Flash").AddComponent<Light> ();
+var lighting = bulb.gameObject.AddComponent<Lighting> ();
+lighting.flashFlg = true;
+lighting.lighting = 0.1f;
+var bar = Make ("HealthBar").AddComponent<AudanceHealthReduction> ();
+var camera = Make ("Main Camera", 0, -5);
 camera.AddComponent<Camera> ();
 camera.AddComponent<CameraInfo> ();
 camera.AddComponent<AS_ActionCamera> ();
@@ -108,9 +104,8 @@ camera.AddComponent<AS_ActionCamera> ();
 void Shoot (GameObject target)
 {
 	var shot = (GameObject)Object.Instantiate (bullet, new Vector3 (0, 1, 1), Quaternion.identity);
-	shot.name = "Shot";
-	shot.SendMessage ("OnCollisionEnter", new Collision { gameObject = target, contacts = new [] { new ContactPoint { point = new Vector3 (0, 1, 0), normal = Vector3.up } } });
-	Debug.Log ($"  bullet hits {target.name}: water {Exists ("Water(Clone)")}, concrete {Exists ("Concrete(Clone)")}, shot left {Exists ("Shot")}, MAX_HEALTH {FireButton.MAX_HEALTH}");
+	shot.SendMessage ("OnCollisionEnter", new Collision { gameObject = target, contacts = new [] { new ContactPoint { normal = Vector3.up } } });
+	Debug.Log ($"  a bullet hits {target.name}: water {Exists ("Water(Clone)")} concrete {Exists ("Concrete(Clone)")} MAX_HEALTH {FireButton.MAX_HEALTH}");
 }
 
 for (var frame = 1; frame <= 24 * 60; frame++) {
@@ -120,7 +115,7 @@ for (var frame = 1; frame <= 24 * 60; frame++) {
 		figure.SendMessage ("takeCoverFalse");
 		figure.SendMessage ("Spark");
 		soldier.SendMessage ("InstantiateBullet");
-		Debug.Log ($"  events: takeCoverFalse sets the figure's y scale to {figure.transform.localScale.y}; Spark leaves a flame {Exists ("Flame(Clone)")}; InstantiateBullet leaves a still shot {Exists ("EnemyShot(Clone)")}");
+		Debug.Log ($"  events: takeCoverFalse, y scale {figure.transform.localScale.y}; Spark, flame {Exists ("Flame(Clone)")}; InstantiateBullet");
 		break;
 	case 4 * 60:
 		player.transform.position = new Vector3 (6, 0, 0);
@@ -132,11 +127,10 @@ for (var frame = 1; frame <= 24 * 60; frame++) {
 		Debug.Log (GamePlay.isPause ? "  pause" : "  resume");
 		break;
 	case 9 * 60:
-		Gun.AttackBool = true;
-		Debug.Log ("  the player attacks the marine (Gun.AttackBool true for one frame)");
-		break;
 	case 9 * 60 + 1:
-		Gun.AttackBool = false;
+		Gun.AttackBool = frame == 9 * 60;
+		if (Gun.AttackBool)
+			Debug.Log ("  the player attacks the marine: Gun.AttackBool for one frame");
 		break;
 	case 12 * 60:
 		Shoot (player);
@@ -148,8 +142,7 @@ for (var frame = 1; frame <= 24 * 60; frame++) {
 	RotatetowardsTarget.rotateTowardPoint (suicider, turret);
 	Engine.Step (1 / 60f);
 	if (frame % 60 == 0)
-		Debug.Log ($"{frame / 60,2}s suicider {suicider.transform.position} run {suicider.animation ["run"].speed} HeadHit {PlayerPrefs.GetString ("HeadHit")} BomBlast {PlayerPrefs.GetString ("BomBlast")} explosion {Exists ("Explosion(Clone)")}"
-			+ $" | soldier {soldier.transform.position} shot {Exists ("EnemyShot(Clone)")} | figure shot {Exists ("Bullet(Clone)")} crowd {audiance.transform.position} shown {Exists ("Audiance")}"
-			+ $" | zombie AI {zombieCode.AIscript.enabled} marine attack {marine.TestingAI_stand_var.enabled} | circler {circler.transform.position} turret {turret.transform.forward}"
-			+ $" | bar {bar.transform.localScale.x:F3} light {bulb.intensity:F2} apache {apache.transform.position} rotor {rotor.transform.forward}");
+		Debug.Log ($"{frame / 60,2}s suicider {suicider.transform.position} HeadHit {PlayerPrefs.GetString ("HeadHit")} BomBlast {PlayerPrefs.GetString ("BomBlast")} blast {Exists ("Explosion(Clone)")}"
+			+ $" | shots: soldier {Exists ("EnemyShot(Clone)")} figure {Exists ("Bullet(Clone)")} | crowd {audiance.transform.position} {Exists ("Audiance")} | AI: zombie {zombie.AIscript.enabled} marine {marine.TestingAI_stand_var.enabled}"
+			+ $" | soldier {soldier.transform.position} circler {circler.transform.position} turret {turret.transform.forward} rotor {rotor.transform.forward} | bar {bar.transform.localScale.x:F3} light {bulb.intensity:F2} apache {apache.transform.position}");
 }

@@ -11,8 +11,8 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		internal static readonly List<GameObject> objects = new List<GameObject> ();
-		static readonly List<(float due, GameObject owner, Action act)> timers = new List<(float, GameObject, Action)> ();
+		internal static readonly List<GameObject> objects = new ();
+		static readonly List<(float due, GameObject owner, Action act)> timers = new ();
 
 		// Runs act once the clock reaches due, unless owner is gone by then.
 		internal static void After (float seconds, GameObject owner, Action act) => timers.Add ((Time.time + seconds, owner, act));
@@ -70,7 +70,7 @@ namespace UnityEngine
 
 	public static class PlayerPrefs
 	{
-		internal static readonly Dictionary<string, object> prefs = new Dictionary<string, object> ();
+		internal static readonly Dictionary<string, object> prefs = new ();
 
 		public static void SetString (string key, string value) => prefs [key] = value;
 
@@ -90,7 +90,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static readonly System.Random source = new System.Random ();
+		static readonly System.Random source = new ();
 
 		public static int Range (int min, int max) => source.Next (min, max);
 	}

@@ -14,7 +14,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new ();
 		static readonly List<(float due, GameObject owner, Action act)> timers = new ();
 
-		// Runs act once the clock reaches due, unless owner is gone by then.
+		// Runs act the given seconds from now, unless owner is gone by then.
 		internal static void After (float seconds, GameObject owner, Action act) => timers.Add ((Time.time + seconds, owner, act));
 
 		internal static object Call (MonoBehaviour behaviour, string methodName, object value = null)

@@ -82,13 +82,13 @@ public class AudianceDeath : MonoBehaviour
 	
 		void Update ()
 		{
-			if(time3 >=3.0f)
+			if(time3 >=3.0f && oneTime)
 			{
 				EnableActivation();
 			}
-			// Checked after EnableActivation, so from 18 seconds AttackBool ends each frame false
-			// and Attack no longer runs.
-			if(time3>=18)
+			// Checked after EnableActivation; from 18 seconds it runs once and clears oneTime, so
+			// neither runs again and Attack no longer runs.
+			if(time3>=18 && oneTime)
 			{
 			DisableActivation();
 			}
@@ -112,6 +112,7 @@ public class AudianceDeath : MonoBehaviour
 		{
 			
 			AttackBool=false;
+			oneTime=false;
 			model.animation.Play (idleAnim.name,PlayMode.StopAll);
 			Audiance.animation.Play("death");
 			Destroy(Audiance,0.8f);

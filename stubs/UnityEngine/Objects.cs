@@ -57,7 +57,7 @@ namespace UnityEngine
 		public bool activeSelf { get; private set; } = true;
 		public GameObject gameObject => this;
 		public Transform transform => GetComponent<Transform> ();
-		public Animation animation => GetComponent<Animation> ();
+		public Animation animation => Engine.objects.Contains (this) ? GetComponent<Animation> () : throw new Exception (name + " is destroyed");
 		public Rigidbody rigidbody => GetComponent<Rigidbody> ();
 
 		public static GameObject Find (string name) => Engine.objects.FirstOrDefault (o => o.activeSelf && o.name == name);

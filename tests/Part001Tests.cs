@@ -37,6 +37,9 @@ public class Part001Tests : SceneTests
 		Assert.Null (Find ("Explosion(Clone)"));
 		Run (1);
 		Near (suicider.transform.position, Find ("Explosion(Clone)").transform.position);
+		Find ("Explosion(Clone)").name = "Blast";
+		Run (1 / 60f);
+		Assert.Null (Find ("Explosion(Clone)"));
 		Assert.False (blast.Audiance.activeSelf || blast.rend.enabled);
 		Assert.Equal ("", PlayerPrefs.GetString ("BomBlast"));
 		Run (2);

@@ -29,9 +29,9 @@ public class SuiciderExplosion : MonoBehaviour
 
     public virtual void Update()
     {
-        // None of these checks latch: once time passes 19, 18 or 21 seconds, the matching step
-        // runs again every frame.
-        if (!(time < 19f))
+        // The explosion hides rend, so it runs once; once time passes 18 or 21 seconds, the
+        // matching step runs again every frame.
+        if (!(time < 19f) && rend.enabled)
         {
             EnableExplosion();
         }
@@ -57,7 +57,7 @@ public class SuiciderExplosion : MonoBehaviour
     public virtual void EnableExplosion()
     {
         GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(ExplosionPrefab, Suicider.transform.position, Quaternion.identity);
-        // Each explosion removes itself after two seconds.
+        // The explosion removes itself after two seconds.
         UnityEngine.Object.Destroy(gameObject, 2);
         Audiance.SetActive(false);
         rend.enabled = false;

@@ -36,7 +36,7 @@ public class AnimationSuicider : MonoBehaviour
 		{
 			transform.position = Vector3.MoveTowards(transform.position, target.position, Journey);
 			Suicider.animation.Play("run");
-			Suicider.animation["run"].speed = 1f;
+			Suicider.animation["run"].speed = speed == 1 ? 0.1f : 1f;
 		}
 		else
 			Suicider.animation["run"].speed = 0f;

@@ -2,7 +2,8 @@ using UnityEngine;
 
 public class GamePlay : MonoBehaviour
 {
-		// The one pause state. Part 001 reads it as the pref PauseClicked, kept in step here.
+		// The one pause state. AnimationSuicider and SuiciderExplosion read it as the pref PauseClicked,
+		// kept in step here.
 		public static bool isPause;
 		void Start ()
 		{

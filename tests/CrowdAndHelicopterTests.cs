@@ -3,8 +3,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The jobs of 002_part and the pause that both parts share.
-public class Part002Tests : SceneTests
+// The jobs of the marine, the helicopter, the crowd and its figure, and the one pause.
+public class CrowdAndHelicopterTests : SceneTests
 {
 	[Fact]
 	public void MarineSwapsToItsAttackScriptOnceTheGunAttacks ()

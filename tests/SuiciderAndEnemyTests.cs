@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// The jobs of 001_part.
-public class Part001Tests : SceneTests
+// The jobs of the suicider, the enemies and their bullets, the light and the turret.
+public class SuiciderAndEnemyTests : SceneTests
 {
 	[Fact]
 	public void SuiciderRunsOnlyWhenUnpausedAndSlowsOnceHit ()

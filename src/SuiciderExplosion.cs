@@ -31,17 +31,17 @@ public class SuiciderExplosion : MonoBehaviour
     {
         // The explosion hides rend, so it runs once; once time passes 18 or 21 seconds, the
         // matching step runs again every frame.
-        if (!(time < 19f) && rend.enabled)
+        if (time >= 19f && rend.enabled)
         {
             EnableExplosion();
         }
 
-        if (!(time < 18f))
+        if (time >= 18f)
         {
             StopRunning();
         }
 
-        if (!(time < 21f))
+        if (time >= 21f)
         {
             EnableGameOver();
         }
@@ -56,9 +56,9 @@ public class SuiciderExplosion : MonoBehaviour
 
     public virtual void EnableExplosion()
     {
-        GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(ExplosionPrefab, Suicider.transform.position, Quaternion.identity);
+        GameObject explosion = (GameObject)Instantiate(ExplosionPrefab, Suicider.transform.position, Quaternion.identity);
         // The explosion removes itself after two seconds.
-        UnityEngine.Object.Destroy(gameObject, 2);
+        Destroy(explosion, 2);
         Audiance.SetActive(false);
         rend.enabled = false;
     }

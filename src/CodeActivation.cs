@@ -25,7 +25,7 @@ public class CodeActivation : MonoBehaviour
 	{
 		// Hands control to the attack script once the player is within ZombiActivation, with equal
 		// distance counting. This script never switches back to patrolling.
-		if (!(Vector3.Distance(player.position, enemy.position) > ZombiActivation))
+		if (Vector3.Distance(player.position, enemy.position) <= ZombiActivation)
 		{
 			patrolScript.enabled = false;
 			AIscript.enabled = true;

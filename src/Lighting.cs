@@ -13,7 +13,7 @@ public class Lighting : MonoBehaviour
     public bool flashFlg;
     public float flashTimer = 0.3f;
 
-    public virtual System.Collections.IEnumerator Start()
+    public virtual IEnumerator Start()
     {
         lightPower = light;
         // With flashFlg set, the light stays off for flashTimer seconds before the fade can start.
@@ -29,8 +29,8 @@ public class Lighting : MonoBehaviour
     {
         // Fades intensity by lighting units per second while the light is on and above zero; with
         // 1.0 an intensity of 1 is gone in about one second.
-        if (! (lightPower.intensity <= 0) && lightPower.enabled)
-            lightPower.intensity = lightPower.intensity - (lighting * Time.deltaTime);
+        if (lightPower.intensity > 0 && lightPower.enabled)
+            lightPower.intensity -= lighting * Time.deltaTime;
     }
 
     public virtual void Main()

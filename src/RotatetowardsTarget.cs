@@ -14,8 +14,6 @@ public class RotatetowardsTarget : MonoBehaviour {
 	}
 	
 	public static void rotateTowardPoint ( GameObject target , GameObject objectPos ) {
-		// Assigns the parameter to itself; the private field stays unchanged.
-		target = target;
 		var targetDir = target.transform.position - objectPos.transform.position;
 		// Allows at most 2 radians of turning per second, so facing changes gradually across
 		// frames.

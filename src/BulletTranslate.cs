@@ -39,9 +39,9 @@ public class BulletTranslate : MonoBehaviour
 		}
 		else if (collision.gameObject.tag != "Player")
 		{
-			ContactPoint contact2 = collision.contacts[0];
-			Quaternion  prefabrotation = Quaternion.FromToRotation(Vector3.up,contact2.normal);
-			Vector3 prefabpos = contact2.point;
+			ContactPoint contact = collision.contacts[0];
+			Quaternion prefabrotation = Quaternion.FromToRotation(Vector3.up,contact.normal);
+			Vector3 prefabpos = contact.point;
 			GameObject hole  = (GameObject)Instantiate(prefabconcrete, prefabpos, prefabrotation);
 			Destroy(hole,0.25f);
 			Destroy(gameObject);

@@ -151,11 +151,11 @@ public class AudianceDeath : MonoBehaviour
 	}
 		public void BulletFire(){
 		
-		GameObject G1 = Instantiate(bullet,bulletPosition.transform.position, bulletPosition.transform.rotation) as GameObject;
+		GameObject shot = Instantiate(bullet,bulletPosition.transform.position, bulletPosition.transform.rotation) as GameObject;
 		// Force grows with the distance to 0.2 above MaxHit, so nearer targets get weaker shots.
-		Vector3 myvector = GameObject.Find("MaxHit").transform.position + new Vector3(0,0.2f,0) - G1.transform.position;
-		G1.rigidbody.AddForce(myvector * bulletSpeed);
-		Destroy(G1.gameObject, 2);
+		Vector3 aim = GameObject.Find("MaxHit").transform.position + new Vector3(0,0.2f,0) - shot.transform.position;
+		shot.rigidbody.AddForce(aim * bulletSpeed);
+		Destroy(shot.gameObject, 2);
 	
 		}
 }

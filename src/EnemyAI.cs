@@ -86,7 +86,7 @@ public class EnemyAI : MonoBehaviour
 	public virtual void InstantiateBullet()
 	{
 		// This bullet gets no velocity and is removed after one second.
-		GameObject spawnbullet = (GameObject)Instantiate(sphere,flamePos.transform.position,(Quaternion.identity));
+		GameObject spawnbullet = (GameObject)Instantiate(sphere,flamePos.transform.position,Quaternion.identity);
 		Destroy(spawnbullet,1);
 		if (!Enemy_Model.animation.IsPlaying("soldierDieBack") && !Enemy_Model.animation.IsPlaying("soldierDieFront") && !Enemy_Model.animation.IsPlaying("Daying_on_back"))
 		{

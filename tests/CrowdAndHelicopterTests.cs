@@ -116,7 +116,7 @@ public class CrowdAndHelicopterTests : SceneTests
 	}
 
 	[Fact]
-	public void OnePauseStopsBothParts ()
+	public void OnePauseStopsPrefAndFlagReaders ()
 	{
 		Make ("GamePlay").AddComponent<GamePlay> ();
 		var run = Suicider (100);
